@@ -43,9 +43,9 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) => prefs.ContainsKey(key);
 
-		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out string value) && int.TryParse(value, out int number) ? number : defaultValue;
+		public static int GetInt(string key) => prefs.TryGetValue(key, out string value) && int.TryParse(value, out int number) ? number : 0;
 
-		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out string value) ? value : defaultValue;
+		public static string GetString(string key) => prefs.TryGetValue(key, out string value) ? value : "";
 
 		public static void SetInt(string key, int value) => SetString(key, value.ToString());
 
