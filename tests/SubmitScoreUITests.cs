@@ -9,11 +9,13 @@ using Xunit;
 
 public class SubmitScoreUITests : EngineTest
 {
-	// The game's score URL reaches this machine through the proxy setting, read once by HttpClient.
+	// The game's https score URL reaches this machine only through the proxy setting, read once by
+	// HttpClient; the score server's certificate goes where Tests.runsettings's SSL_CERT_FILE points.
 	static readonly string proxy = "http://127.0.0.1:" + FreePort();
+	static readonly string certificate = Environment.GetEnvironmentVariable("SSL_CERT_FILE");
 	List<GameObject> board;
 
-	static SubmitScoreUITests() => Environment.SetEnvironmentVariable("http_proxy", proxy);
+	static SubmitScoreUITests() => Environment.SetEnvironmentVariable("https_proxy", proxy);
 
 	static int FreePort()
 	{
@@ -100,7 +102,7 @@ public class SubmitScoreUITests : EngineTest
 	[InlineData(4000, "5")]
 	public void SubmitPostsTheScoreWithItsStars(int score, string star)
 	{
-		using WebApplication server = ScoreServer.Start(proxy);
+		using WebApplication server = ScoreServer.Start(proxy, certificate);
 		Open(score);
 		Send("character_id", GameObject.Find("character_4"));
 		Submit("Bob");
@@ -112,7 +114,7 @@ public class SubmitScoreUITests : EngineTest
 	[Fact]
 	public void SubmitPostsNothingWithoutAName()
 	{
-		using WebApplication server = ScoreServer.Start(proxy);
+		using WebApplication server = ScoreServer.Start(proxy, certificate);
 		Open(2500);
 		Submit("Enter Name");
 		Frames(EngineLoop.FramesPerSecond);

@@ -155,7 +155,7 @@ public class SubmitScoreUI : MonoBehaviour
 	
 	IEnumerator submitscore()
 	{	
-		W_submit_score = new WWW ("http://scores.example/unity/games/savescore.aspx",score_Postdata.data);
+		W_submit_score = new WWW ("https://scores.example/unity/games/savescore.aspx",score_Postdata.data);
 		yield return W_submit_score;
 		
 		try 

@@ -26,7 +26,7 @@ namespace UnityEngine
 		public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
 	}
 
-	// Posts the form through HttpClient, which takes its proxy from the http_proxy setting.
+	// Posts the form through HttpClient, which takes its proxy from the http_proxy/https_proxy settings.
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
