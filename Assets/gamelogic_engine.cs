@@ -48,17 +48,17 @@ public class gamelogic_engine : MonoBehaviour {
 			currentActivity.Call("setStickeez", 0);			
 		}
 		
-		using(AndroidJavaClass jc1 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
-		using(AndroidJavaObject currentActivity1 = jc1.GetStatic<AndroidJavaObject>("ctx"))
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 		{
-			currentActivity1.Call("hideAds", false);			
+			currentActivity.Call("hideAds", false);			
 		}
 		
 		
-		using(AndroidJavaClass jc3 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
-		using(AndroidJavaObject currentActivity3 = jc3.GetStatic<AndroidJavaObject>("ctx"))
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 		{
-			currentActivity3.Call("IntializeIntertital");				
+			currentActivity.Call("IntializeIntertital");				
 		}
 		
 		
@@ -71,10 +71,10 @@ public class gamelogic_engine : MonoBehaviour {
 		
 	 AppID			= "YOUR_APP_ID";
                                         
-    using(AndroidJavaClass jc5 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
-	using(AndroidJavaObject currentActivity5 = jc5.GetStatic<AndroidJavaObject>("ctx"))
+    using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+	using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 	{
-		currentActivity5.Call("set_AppId", AppID);
+		currentActivity.Call("set_AppId", AppID);
 	}
 				
 					// On any launch where this key exists, skip straight to the menu scene.
@@ -396,17 +396,17 @@ public class gamelogic_engine : MonoBehaviour {
 	IEnumerator wait_ads_counter()
 	{   
 		yield return new WaitForSeconds(1);
-		using(AndroidJavaClass jc1 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
-		using(AndroidJavaObject currentActivity1 = jc1.GetStatic<AndroidJavaObject>("ctx"))
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 		{
-			gamelogic_engine.full_ads_counter =currentActivity1.Call<int>("getInterval");
+			gamelogic_engine.full_ads_counter =currentActivity.Call<int>("getInterval");
 		}
 		
 		
-		using(AndroidJavaClass jc6 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
-		using(AndroidJavaObject currentActivity6 = jc6.GetStatic<AndroidJavaObject>("ctx"))
+		using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 		{
-			gamelogic_engine.is_show_sticky =currentActivity6.Call<int>("getStickyShow");
+			gamelogic_engine.is_show_sticky =currentActivity.Call<int>("getStickyShow");
 		}
 		
 				   
