@@ -22,7 +22,7 @@ public class gamelogic_engine : MonoBehaviour {
 	
 	public static int fullAds_counter;
 	public static int sticky_counter;
-	bool static_sticky;
+	bool is_sticky_pending;
 	
 	public static int _CkechSound;
 	
@@ -317,14 +317,14 @@ public class gamelogic_engine : MonoBehaviour {
 		if(show_fulladscounter ==full_ads_counter && full_ads_counter !=0){
 			// Set before the counter is reset, so the check below can tell that an ad has just
 			// been shown.
-			static_sticky =true;
+			is_sticky_pending =true;
 			show_fulladscounter =0;
 			showfullAds();
 		}
-		// Static_sticky is set only when a full-screen ad was just shown. So the sticky ad is
+		// is_sticky_pending is set only when a full-screen ad was just shown. So the sticky ad is
 		// shown once, on the first counted action after that ad, and not on every frame.
-		if(show_fulladscounter ==1 && static_sticky){
-			static_sticky =false;
+		if(show_fulladscounter ==1 && is_sticky_pending){
+			is_sticky_pending =false;
 			using(AndroidJavaClass jc = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
 			using(AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("ctx"))
 			{
