@@ -97,15 +97,15 @@ public class SubmitScoreUI : MonoBehaviour
 		Character.GetComponent<UISprite>().spriteName = "character_" + IconId ;
 		
 		ScoreText = GameObject.Find("ScoreText");
-		ScoreText.GetComponent<UILabel>().text = ScoreId.ToString();
+		ScoreText.GetComponent<UILabel>().text = ScoreId;
 		
 		SubmitButton = GameObject.Find("SubmitButton");
 		NGUITools.SetActive(NoticeBoardText, false);
 
 		DefaultNameText = GameObject.Find("DefaultNameText");
-		DefaultNameText.GetComponent<UILabel>().text = NameId.ToString();
+		DefaultNameText.GetComponent<UILabel>().text = NameId;
 		
-		NameText.GetComponent<UILabel>().text = NameId.ToString();
+		NameText.GetComponent<UILabel>().text = NameId;
 		IconList = GameObject.Find("Icon List");
 		Panel_Score = GameObject.Find("Panel - SubmitBoard");
 		OkName = GameObject.Find("OkName");
@@ -113,7 +113,7 @@ public class SubmitScoreUI : MonoBehaviour
 		
 		if(NameId != "Enter Name")
 		{
-			DefaultNameText.GetComponent<UILabel>().text = NameId.ToString();
+			DefaultNameText.GetComponent<UILabel>().text = NameId;
 			NGUITools.SetActive(NameSprite, false);
 		}
 		else
@@ -229,7 +229,7 @@ public class SubmitScoreUI : MonoBehaviour
 			
 			Debug.Log("DefaultNameText..." + DefaultNameText);
 			
-			DefaultNameText.GetComponent<UILabel>().text = NameId.ToString();
+			DefaultNameText.GetComponent<UILabel>().text = NameId;
 			
 			if(NGUITools.GetActive(EditButton))
 			{
