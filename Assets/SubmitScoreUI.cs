@@ -126,8 +126,7 @@ public class SubmitScoreUI : MonoBehaviour
 			NGUITools.SetActive(uiroot3d, false);
 			NGUITools.SetActive(uiroot, true);
 			
-			GameObject score_level = GameObject.Find("ScoreLevel");
-			score_level.GetComponent<UILabel>().text = ""+ test.PLAYER_CURRENT_SCORE;
+			GameObject.Find("ScoreLevel").GetComponent<UILabel>().text = ""+ test.PLAYER_CURRENT_SCORE;
 		}
 	}	
 	
@@ -139,8 +138,6 @@ public class SubmitScoreUI : MonoBehaviour
 	//--------------------------------------------------------------------------------	
 	private void score()
 	{
-		System.DateTime date = System.DateTime.Now;
-		
 		score_Postdata = new WWWForm ();
 		score_Postdata.AddField("gameid", ApplicationID);
 		score_Postdata.AddField("name", NameId);
@@ -148,7 +145,7 @@ public class SubmitScoreUI : MonoBehaviour
 		score_Postdata.AddField("iconid", IconId);
 		score_Postdata.AddField("star", StarId);
 		score_Postdata.AddField("uid", DeviceUniqueID);	
-		score_Postdata.AddField("date", date.ToString());	
+		score_Postdata.AddField("date", System.DateTime.Now.ToString());	
 		StartCoroutine("submitscore");
 	}
 	
@@ -163,8 +160,7 @@ public class SubmitScoreUI : MonoBehaviour
 		
 		if( (W_submit_score.error == null) && (W_submit_score.isDone == true))
 		{
-			string submitscore_response = W_submit_score.text;
-			print ("text" + submitscore_response);
+			print ("text" + W_submit_score.text);
 			Response = true;
 			NGUITools.SetActive(NoticeBoardText, true);
 			NoticeBoardText.GetComponent<UILabel>().text = "Submit Score Successfully!!!";
@@ -189,9 +185,7 @@ public class SubmitScoreUI : MonoBehaviour
 	
 	void character_id(GameObject go)
 	{
-		string go_name = go.name;
-		string[] arr = go_name.Split ('_');
-		IconId = arr[1];
+		IconId = go.name.Split ('_')[1];
 		
 		Character.GetComponent<UISprite>().spriteName = "character_" + IconId;
 	}
